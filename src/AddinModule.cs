@@ -579,6 +579,13 @@ namespace JalvoTo
                 appLoadingThread.IsVisible = false;
             }
         }
+        /// <summary>
+        /// The inspector bar's Auto Rec button works only on a mail.
+        /// </summary>
+        private void adxOutlookEvents_InspectorActivate(object sender, object inspector)
+        {
+            this.adxCommandBarButton3.Enabled = (inspector as Outlook.Inspector).CurrentItem is Outlook.MailItem;
+        }
         private void AutoRec_Click(object sender)
         {
             AutoRecBtn();

@@ -38,6 +38,8 @@ namespace JalvoTo
 					else
 						frm.Hide();
 					frm.TopMost = true;
+					// This thread runs no message loop, so it handles the window's messages here.
+					Application.DoEvents();
 					if (frm.Visible)
 					{
 						System.Threading.Thread.Sleep(40);

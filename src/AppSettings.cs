@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Data.SqlClient;
+using Outlook = Microsoft.Office.Interop.Outlook;
+using Office = Microsoft.Office.Core;
 
 namespace JalvoTo
 {
@@ -321,14 +323,14 @@ namespace JalvoTo
 			string decrypted = String.Empty;
 			try
 			{
-                // Returns its input unchanged, so the ini value is used as the password as it
-                // stands.
-                return encrypted;
+                // Reverses EncryptPassword; a value that can't be decoded gives an empty string.
+                decrypted = ChameleonEncDec(encrypted, false);
 			}
 			catch (System.Exception)
 			{
 				return String.Empty;
             }
+			return decrypted;
 		}
 
         public string EncryptPassword(string decrypted)
@@ -373,10 +375,8 @@ namespace JalvoTo
 				else
 					iEncVal = (Int32) Microsoft.VisualBasic.Strings.Asc(keyVal) + iOperator;
 				outstr = outstr.Remove(i, 1);
-				// The digit test runs on the character after position i, because position i was
-				// just removed; on the last character this index equals the length and throws, and
-				// EncryptPassword turns that into an empty string.
-				if (encrypt && char.IsNumber(outstr[i]))
+				// A digit being encoded is written with ChrW, any other character with Chr.
+				if (encrypt && char.IsNumber(keyVal[0]))
 					outstr = outstr.Insert(i, Microsoft.VisualBasic.Strings.ChrW(iEncVal).ToString());
 				else
 					outstr = outstr.Insert(i, Microsoft.VisualBasic.Strings.Chr(iEncVal).ToString());
