@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
-using JalvoTo;
 using Microsoft.Win32;
 using OutlookHost;
 using Xunit;

@@ -81,6 +81,7 @@ namespace OutlookHost
             };
             Controls.Add(mailList);
             Controls.Add(buttons);
+            ShowEnabled();
         }
 
         private Button AddButton(string text, ADXControl control)
