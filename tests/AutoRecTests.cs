@@ -79,7 +79,7 @@ namespace JalvoTo.Tests
             });
 
             Assert.Equal(4, dialogs.Count);
-            Assert.False(dialogs.Any(f => f is GeneralMessage));
+            Assert.DoesNotContain(dialogs, f => f is GeneralMessage);
             Assert.False(File.Exists(Path.Combine(DataFolder, "candidates.txt")));
         }
     }
