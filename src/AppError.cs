@@ -48,9 +48,5 @@ namespace JalvoTo
         {
             get { return sMessage; }
         }
-        public string Detail
-        {
-            get { return sDetail; }
-        }
     }
 }

@@ -18,12 +18,10 @@ namespace JalvoTo
         public string Title
         {
             get { return sTitle; }
-            set { sTitle = value; }
         }
         public string Message
         {
             get { return sMessage; }
-            set { sMessage = value; }
         }
     }
 }

@@ -56,7 +56,7 @@ namespace AddinExpress.MSO
         }
 
         /// <summary>The key under HKEY_CURRENT_USER from which Outlook loads the add-in.</summary>
-        public static string AddinKey(Type t)
+        private static string AddinKey(Type t)
         {
             ProgIdAttribute progId = (ProgIdAttribute)Attribute.GetCustomAttribute(t, typeof(ProgIdAttribute));
             return @"Software\Microsoft\Office\Outlook\Addins\" + (progId != null ? progId.Value : t.FullName);
