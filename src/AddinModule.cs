@@ -318,10 +318,11 @@ namespace JalvoTo
                     // before it is shown.
                     frmSettings.CreateControl();
 
-                    // A false result with ErrorNumber zero closes quietly: the window is not shown
-                    // and no message appears.
+                    // A false result with ErrorNumber zero closes quietly: the window is disposed
+                    // unshown and no message appears.
                     if (!frmSettings.InitializeForm())
                     {
+                        frmSettings.Dispose();
                         if (frmSettings.Error.ErrorNumber != 0)
                         {
                             frmSettings.Error.HandleError();
@@ -406,10 +407,11 @@ namespace JalvoTo
             {
                 #region Show Error
 
-                // An exception here also forces the settings window at startup. The error is
-                // stored but not shown at this point.
+                // An exception here also forces the settings window at startup, after the error
+                // is shown.
                 this.ShowFrmSetting = true;
                 this.error = new AppError("Could not Initialize Chameleon AutoRec Outlook Plugin!", ex);
+                this.error.HandleError();
                 return;
 
                 #endregion
@@ -542,6 +544,7 @@ namespace JalvoTo
                                 // shown and no message is raised; the loop moves to the next mail.
                                 if (!frmAttachedDocuments.InitializeForm(items, mailItem))
                                 {
+                                    frmAttachedDocuments.Dispose();
                                     if (frmAttachedDocuments.Error.ErrorNumber != 0)
                                     {
                                         frmAttachedDocuments.Error.HandleError();
@@ -556,6 +559,7 @@ namespace JalvoTo
                                     appLoadingThread.IsVisible = false;
                                     frmAttachedDocuments.ShowDialog();
                                     frmAttachedDocuments.Refresh();
+                                    frmAttachedDocuments.Dispose();
                                 }
                             }
                         }

@@ -90,6 +90,7 @@ namespace JalvoTo
             GeneralMessage frmGeneralMessage = new GeneralMessage();
             if (!frmGeneralMessage.InitializeForm(msg))
             {
+                frmGeneralMessage.Dispose();
                 if (frmGeneralMessage.Error.ErrorNumber != 0)
                 {
                     frmGeneralMessage.Error.HandleError();
@@ -101,6 +102,7 @@ namespace JalvoTo
             else
             {
                 frmGeneralMessage.ShowDialog();
+                frmGeneralMessage.Dispose();
                 if (frmGeneralMessage.OkPressed)
                     return true;
                 else
@@ -232,6 +234,7 @@ namespace JalvoTo
 					frm.CreateControl();
 					if (! frm.InitializeForm())
 					{
+						frm.Dispose();
 						if(frm.Error.ErrorNumber != 0)
 						{
 							error = frm.Error;
@@ -239,7 +242,10 @@ namespace JalvoTo
 						}
 					}
 					else
+					{
 						frm.ShowDialog();
+						frm.Dispose();
+					}
 				}
 			}
 			else 
@@ -433,6 +439,7 @@ namespace JalvoTo
 						return _sqlDBCon;
 					if( (dataReader != null) && (!dataReader.IsClosed) )
 						dataReader.Close();
+					_sqlDBCon.Dispose();
 					// A failed reconnect stores null in the field, so the next call starts a fresh
 					// connection attempt.
 					_sqlDBCon = GetConnectionFunctionality();
@@ -567,6 +574,7 @@ namespace JalvoTo
 						return _sqlDBConThread;
 					if( (dataReader != null) && (!dataReader.IsClosed) )
 						dataReader.Close();
+					_sqlDBConThread.Dispose();
 					_sqlDBConThread = GetConnectionFunctionality();
 					if (_sqlDBConThread == null)
 					{
@@ -621,6 +629,7 @@ namespace JalvoTo
 						return _sqlDBConThreadForCalendar;
 					if( (dataReader != null) && (!dataReader.IsClosed) )
 						dataReader.Close();
+					_sqlDBConThreadForCalendar.Dispose();
 					_sqlDBConThreadForCalendar = GetConnectionFunctionality();
 					if (_sqlDBConThreadForCalendar == null)
 					{
