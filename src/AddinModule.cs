@@ -172,7 +172,7 @@ namespace JalvoTo
             this.adxCommandBarButton3.Style = AddinExpress.MSO.ADXMsoButtonStyle.adxMsoButtonIconAndCaption;
             this.adxCommandBarButton3.Temporary = true;
             this.adxCommandBarButton3.UpdateCounter = 19;
-            this.adxCommandBarButton3.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.AutRec_Inspecto);
+            this.adxCommandBarButton3.Click += new AddinExpress.MSO.ADXClick_EventHandler(this.AutoRecInspector_Click);
             // 
             // adxOutlookEvents
             // 
@@ -212,7 +212,7 @@ namespace JalvoTo
             this.adxRibbonButton2.ImageList = this.imageList1;
             this.adxRibbonButton2.ImageTransparentColor = System.Drawing.Color.Transparent;
             this.adxRibbonButton2.Ribbons = AddinExpress.MSO.ADXRibbons.msrExcelWorkbook | AddinExpress.MSO.ADXRibbons.msrWordDocument | AddinExpress.MSO.ADXRibbons.msrOutlookMailRead;
-            this.adxRibbonButton2.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.AutoRecRibbion_Click);
+            this.adxRibbonButton2.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.AutoRecRibbon_Click);
             // 
             // AddinModule
             // 
@@ -595,7 +595,7 @@ namespace JalvoTo
             AutoRecBtn();
         }
 
-        private void AutRec_Inspecto(object sender)
+        private void AutoRecInspector_Click(object sender)
         {
             AutoRecBtn();
         }
@@ -609,7 +609,7 @@ namespace JalvoTo
             FrmSetting();
         }
 
-        private void AutoRecRibbion_Click(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
+        private void AutoRecRibbon_Click(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
         {
             AutoRecBtn();
         }
