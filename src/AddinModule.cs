@@ -350,7 +350,7 @@ namespace JalvoTo
 
                 // If the host is not an Outlook.Application, the cast yields null and the next
                 // line throws, which lands in the catch below.
-                this._Application = (this.HostApplication as Outlook.Application);
+                this._Application = this.HostApplication as Outlook.Application;
 
                 this._Explorer = this._Application.ActiveExplorer();
 
@@ -474,9 +474,9 @@ namespace JalvoTo
                 appLoadingThread.IsVisible = true;
                 // The action is skipped entirely when the active folder's name equals
                 // AppDefs.EMAIL_PERSONAL_FOLDERS; nothing is collected or shown in that case.
-                if (!((((Outlook._Application)(_Application)).ActiveExplorer()).CurrentFolder.Name).Equals(AppDefs.EMAIL_PERSONAL_FOLDERS))
+                if (!_Application.ActiveExplorer().CurrentFolder.Name.Equals(AppDefs.EMAIL_PERSONAL_FOLDERS))
                 {
-                    Outlook.Selection selection = (((Outlook._Application)(_Application)).ActiveExplorer()).Selection;
+                    Outlook.Selection selection = _Application.ActiveExplorer().Selection;
 
                     // Returns before any window opens when the selection holds no MailItem, for
                     // example only meetings or contacts.
@@ -514,8 +514,8 @@ namespace JalvoTo
                                             // The mail's entry ID and its folder's store ID are
                                             // stored with each attachment so the owning message
                                             // can be located again later.
-                                            aai.EmailEntryID = (mailItem).EntryID;
-                                            aai.EmailStoreID = ((mailItem).Parent as Outlook.MAPIFolder).StoreID;
+                                            aai.EmailEntryID = mailItem.EntryID;
+                                            aai.EmailStoreID = (mailItem.Parent as Outlook.MAPIFolder).StoreID;
                                             items.Add(aai);
                                         }
 

@@ -376,10 +376,7 @@ namespace JalvoTo
 			{
 				string keyVal = outstr.Substring(i,1);
 
-				if (encrypt)
-					iEncVal = (Int32) Microsoft.VisualBasic.Strings.Asc(keyVal) + iOperator;
-				else
-					iEncVal = (Int32) Microsoft.VisualBasic.Strings.Asc(keyVal) + iOperator;
+				iEncVal = Microsoft.VisualBasic.Strings.Asc(keyVal) + iOperator;
 				outstr = outstr.Remove(i, 1);
 				// A digit being encoded is written with ChrW, any other character with Chr.
 				if (encrypt && char.IsNumber(keyVal[0]))
