@@ -30,14 +30,14 @@ namespace JalvoTo
 		private string sCounty;
 		private string sCountry;
 		private bool bMarried;
-		private bool bIsManOrFemale;
+		private bool bIsMaleOrFemale;
 		private string sCV;
 		private string sCVFile;
 		private string sCVPathOnServer;
 		/// <summary>
-		/// An int despite the string-style prefix; it defaults to 0.
+		/// Defaults to 0.
 		/// </summary>
-		private int sOwnerID;
+		private int iOwnerID;
 		/// <summary>
 		/// DateTime cannot hold null, so these flags say whether the matching date is really absent
 		/// rather than set.
@@ -53,7 +53,7 @@ namespace JalvoTo
 			sWorkPhone = sEmail = sZipCode = sAddress = 
 			sHouseNumber = sStreet = sCity = sSubUrb = 
 			sCounty = sCountry = sCV = sCVPathOnServer = sCVFile = String.Empty;
-			bIsManOrFemale = bMarried = false;
+			bIsMaleOrFemale = bMarried = false;
 		}
 
 		// properies
@@ -64,8 +64,8 @@ namespace JalvoTo
 		}
 		public int OwnerID
 		{
-			get{return sOwnerID;}
-			set{sOwnerID = value;}
+			get{return iOwnerID;}
+			set{iOwnerID = value;}
 		}
 		public int Age
 		{
@@ -164,8 +164,8 @@ namespace JalvoTo
 		}
 		public bool IsMaleOrFemale
 		{
-			get{return bIsManOrFemale;}
-			set{bIsManOrFemale = value;}
+			get{return bIsMaleOrFemale;}
+			set{bIsMaleOrFemale = value;}
 		}
 		public string CV
 		{
