@@ -60,7 +60,6 @@ namespace JalvoTo
             _outlookContacts = null;
             _outlookCalendarThisMonth = null;
             sWebServiceAddress = String.Empty;
-            bUseWebService = bUseWebService;
             _outlookSession = null;
         }
         /// <summary>
@@ -127,24 +126,22 @@ namespace JalvoTo
 						return false;
 					}
 
-					char iniStringComparisonChar = AppDefs.CHARACTER_EQUAL;
-
 					if (!ReadINI())
 					{
 						return false;
 					}
-					string[] x;
+					string[] keyAndValue;
 					string part1, part2;
 					foreach (string content in iniContent)
 					{
 						// Lines with no '=' or with more than one '=' split into a count other
 						// than two and are ignored, so a value that itself contains '=' is
 						// dropped.
-						x = content.Split(iniStringComparisonChar);
-						if (x.Length == 2)
+						keyAndValue = content.Split(AppDefs.CHARACTER_EQUAL);
+						if (keyAndValue.Length == 2)
 						{
-							part1 = x[0];
-							part2 = x[1];
+							part1 = keyAndValue[0];
+							part2 = keyAndValue[1];
 							part1 = part1.TrimStart(' ');
 							part1 = part1.TrimEnd(' ');
 							part2 = part2.TrimStart(' ');
@@ -218,10 +215,7 @@ namespace JalvoTo
 			// set up through the settings dialog instead of being looked up.
 			if ((userInfo == null) || (sWebServiceAddress == null))
 			{
-				if (userInfo == null)
-					appCurrentUser = null;
-				else
-					appCurrentUser = userInfo;
+				appCurrentUser = userInfo;
 				if (appGeneralOperations.Error.ErrorNumber != 0)
 				{
 					appGeneralOperations.Error.HandleError();
@@ -356,9 +350,8 @@ namespace JalvoTo
         private string ChameleonEncDec(string secret, bool encrypt)
 		{
 			int iEncVal, i;
-            string outstr = String.Empty;
+            string outstr = secret;
 
-            outstr = secret;
             // Shift is length plus 95, capped at 128; for example a 10-character string shifts
             // each character by 105, and any string of 33 characters or more shifts by 128.
             iEncVal = outstr.Length;
